@@ -1,0 +1,23 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PrefDel : MonoBehaviour {
+	
+	public PrefDel() {
+	}
+
+	public void Start () {
+		// Resets the saved kill and score counts together with the static counters, so the next
+		// session starts from zero.
+		PlayerPrefs.SetInt("EnemyDestroyCounter", 0);
+		
+		PlayerPrefs.SetInt("ScoreCounterPref", 0);
+		
+		EnemyScript1.counter = 0;
+		EnemyScript1.Screcounter = 0;
+	}
+	
+
+	public void Update () {
+	}
+}
