@@ -48,7 +48,7 @@ public class GameController : MonoBehaviour {
         ButtonClick.PaussedPress = false;
 		GameComplete = false;
 		pauseBool = false;
-		PlayerHealth = 1f;	
+		GameControllerScript.maxHealth = 100;	
 		GameComplete = false;
 		GameOver = false;
 		PaueDialog.SetActive (false);
@@ -60,7 +60,7 @@ public class GameController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		HealthSlider.value = PlayerHealth;
+		HealthSlider.value = GameControllerScript.maxHealth;
   
         if (Application.loadedLevel == 1)
         {
@@ -98,7 +98,7 @@ public class GameController : MonoBehaviour {
 		
 		if(pauseBool)
 		{
-			// FirePref 1 while frozen; presumably read by the firing code to block shots.
+			// FirePref 1 while frozen; GunScript reads it to block shots.
 			PlayerPrefs.SetInt("FirePref",1);
 			for(int i=0; i<HideImages.Length;i++)
 			{
@@ -150,8 +150,8 @@ public class GameController : MonoBehaviour {
 		
 		// This fires every frame the condition holds, so a new Failed coroutine starts every
 		// frame; z only keeps the explosion to a single play.
-		if (PlayerHealth <= 0 || PlayerPrefs.GetInt ("BulletCounter") < 1) {
-			if(PlayerHealth <=0)
+		if (GameControllerScript.maxHealth <= 0 || PlayerPrefs.GetInt ("BulletCounter") < 1) {
+			if(GameControllerScript.maxHealth <=0)
 			{
 				if(z==0)
 				{
@@ -243,7 +243,7 @@ public class GameController : MonoBehaviour {
         // during the win sequence.
         PlayerPrefs.SetInt("BulletCounter", 24);
 		
-		PlayerHealth = 25f;
+		GameControllerScript.maxHealth = 25;
 		yield return new WaitForSeconds(.7f);
 		int c = 0;
 		if(c == 0)

@@ -25,6 +25,7 @@ float SH = Screen.height;
 		  // 19, which sskin must provide.
 		  if (PlayerPrefs.GetString("sharebutton") == "True" &&  GUI.Button (new Rect (SW*0.7f,SH*0.7f,SW*0.2f, SH*0.1f),"", sskin.customStyles[19])) 
 		  {
+			  SocialNetworks.ShareURL ("Tank War 3D", "com.example.tank.war3d");
 		  }
 	}	   
 

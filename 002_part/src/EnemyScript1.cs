@@ -174,6 +174,7 @@ public class EnemyScript1 : MonoBehaviour {
 		print("FunctionCalled");
 		counter++;
 		PlayerPrefs.SetInt ("EnemyDestroyCounter", counter);
+		PlayerPrefs.SetInt ("XPPoint", PlayerPrefs.GetInt ("XPPoint") + 1);
 	}
 	
 	public void FireBullet() {

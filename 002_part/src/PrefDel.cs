@@ -12,6 +12,7 @@ public class PrefDel : MonoBehaviour {
 		PlayerPrefs.SetInt("EnemyDestroyCounter", 0);
 		
 		PlayerPrefs.SetInt("ScoreCounterPref", 0);
+		PlayerPrefs.SetInt("XPPoint", 0);
 		
 		EnemyScript1.counter = 0;
 		EnemyScript1.Screcounter = 0;
