@@ -61,11 +61,15 @@ public static class Scenes {
 
 	// Gives every script in the scene a placeholder for each public field that it leaves unset,
 	// and the placeholders' own scripts theirs.
+	static readonly Dictionary<(Type, string), object> placeholders = new Dictionary<(Type, string), object> ();
+
+	// Fields of one name and type share their placeholder within a scene.
 	static void Fill () {
 		var done = new HashSet<MonoBehaviour> ();
 		List<MonoBehaviour> next;
 		while ((next = Engine.Objects.ToList ().SelectMany (o => o.GetComponentsInChildren (typeof (MonoBehaviour))).Cast<MonoBehaviour> ().Where (done.Add).ToList ()).Count > 0)
 			next.ForEach (Fill);
+		placeholders.Clear ();
 	}
 
 	static void Fill (MonoBehaviour b) {
@@ -73,7 +77,8 @@ public static class Scenes {
 			object value = f.GetValue (b);
 			if (value is Array a ? a.Length > 0 : value is UnityEngine.Object o ? o : value != null)
 				continue;
-			object placeholder = Placeholder (f.FieldType, f.Name);
+			if (!placeholders.TryGetValue ((f.FieldType, f.Name), out object placeholder))
+				placeholders [(f.FieldType, f.Name)] = placeholder = Placeholder (f.FieldType, f.Name);
 			if (placeholder != null)
 				f.SetValue (b, placeholder);
 		}
