@@ -134,7 +134,7 @@ public static class Scenes {
 		GameObject tank = Box (Obj ("Player Tank"), 3, 3, 3);
 		tank.tag = "Player";
 		GameObject turret = Child (tank, "Main_Turre", turretScripts.Prepend (typeof (GunScript)).ToArray ());
-		GameObject bullet = Prefab (Box (Obj ("Player Bullet", typeof (Rigidbody)), 0.5f, 0.5f, 0.5f));
+		GameObject bullet = Prefab (Obj ("Player Bullet", typeof (Rigidbody)));
 		bullet.tag = "playertankbullet";
 		turret.GetComponent<GunScript> ().bullet = bullet;
 		return tank;
@@ -143,7 +143,7 @@ public static class Scenes {
 	// The enemy tanks, one behind another on the turret's line, 60 units off and 20 apart, facing
 	// the player; each drives at the turret and fires shells that carry shellScript.
 	static List<GameObject> Enemies (int count, Type shellScript, GameObject panel, Canvas canvas) {
-		GameObject shell = Prefab (Box (Obj ("Enemy Shell", typeof (Rigidbody), shellScript), 0.5f, 0.5f, 0.5f));
+		GameObject shell = Prefab (Obj ("Enemy Shell", typeof (Rigidbody), shellScript));
 		Text reward = Prefab (Obj ("RewardText", typeof (Text))).GetComponent<Text> ();
 		var tanks = new List<GameObject> ();
 		for (int i = 0; i < count; i++) {
@@ -207,7 +207,7 @@ public static class Scenes {
 		Obj ("Joystickforturret", typeof (Joystickforturret));
 		List<GameObject> tanks = Enemies (5 * level, typeof (EnemyBulletCollision), Obj ("Reward Panel"), Obj ("Canvas", typeof (Canvas)).GetComponent<Canvas> ());
 
-		Rigidbody convoyShell = Prefab (Box (Obj ("Convoy Shell", typeof (Rigidbody)), 0.5f, 0.5f, 0.5f)).GetComponent<Rigidbody> ();
+		Rigidbody convoyShell = Prefab (Obj ("Convoy Shell", typeof (Rigidbody))).GetComponent<Rigidbody> ();
 		var convoy = Box (At (Obj ("Convoy Tank 1", typeof (NavMeshAgent), typeof (EnemyScriptm)), -30, 0, 80), 3, 3, 3).GetComponent<EnemyScriptm> ();
 		convoy.navObj = convoy.GetComponent<NavMeshAgent> ();
 		convoy.bullet = convoyShell;
@@ -219,7 +219,7 @@ public static class Scenes {
 		convoy2.enemyTurretPosition = convoy2.transform;
 		At (Obj ("tank1 target2"), 30, 0, 40);
 
-		GameObject gunBullet = Prefab (Box (Obj ("Machine Gun Bullet", typeof (Rigidbody)), 0.2f, 0.2f, 0.2f));
+		GameObject gunBullet = Prefab (Obj ("Machine Gun Bullet", typeof (Rigidbody)));
 		for (int i = 1; i <= 2; i++) {
 			GameObject gun = Box (At (Obj ("Machine Gun " + i, typeof (MachineGunScript)), i == 1 ? 20 : -20, 0, 10), 2, 2, 2);
 			gun.tag = i == 1 ? "MachineGun" : "MachineGun2";
