@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -11,12 +12,13 @@ using Xunit;
 // Plays the example's scenes through the engine stand-in, as a player at the example's prompt does.
 static class Play {
 	// A fresh run: the scripts' statics as at launch, an empty engine, and the start's first scene.
+	static readonly Dictionary<FieldInfo, object> launch = typeof (GameController).Assembly.GetTypes ()
+		.SelectMany (t => t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+		.Where (f => !f.IsLiteral && !f.IsInitOnly).ToDictionary (f => f, f => f.GetValue (null));
+
 	public static void Start (string start, int level = 0) {
-		foreach (Type t in typeof (GameController).Assembly.GetTypes ().Where (t => t.IsSubclassOf (typeof (MonoBehaviour)))) {
-			foreach (FieldInfo f in t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where (f => !f.IsLiteral))
-				f.SetValue (null, f.FieldType.IsValueType ? Activator.CreateInstance (f.FieldType) : null);
-			t.TypeInitializer?.Invoke (null, null);
-		}
+		foreach (var field in launch)
+			field.Key.SetValue (null, field.Value);
 		Engine.Reset ();
 		Engine.Scenes = Scenes.For (start);
 		Engine.Load (level);

@@ -13,7 +13,12 @@ public class BoxCollider : Collider {
 
 	static float Axis (Vector3 v, int i) => i == 0 ? v.x : i == 1 ? v.y : v.z;
 
-	// Where a ray from outside the box enters it, as a multiple of direction.
+	internal bool Contains (Vector3 point) {
+		Vector3 d = point - transform.position;
+		return Math.Abs (d.x) <= size.x / 2 && Math.Abs (d.y) <= size.y / 2 && Math.Abs (d.z) <= size.z / 2;
+	}
+
+	// Where a ray from outside the box (or on its surface) enters it, as a multiple of direction.
 	internal bool Enter (Vector3 origin, Vector3 direction, out float t) {
 		Vector3 centre = transform.position;
 		float near = float.NegativeInfinity, far = float.PositiveInfinity;
@@ -28,14 +33,15 @@ public class BoxCollider : Collider {
 			near = Math.Max (near, Math.Min (t1, t2));
 			far = Math.Min (far, Math.Max (t1, t2));
 		}
-		t = near;
-		return near > 0 && near <= far;
+		t = Math.Max (near, 0);
+		return near > -1e-4f && near <= far;
 	}
 }
 
 public class Rigidbody : Component {
 	public Vector3 velocity;
 	public float mass = 1;
+	internal BoxCollider[] startedIn;
 	public void AddForce (Vector3 force) => velocity = velocity + force / mass * Engine.FrameTime;
 }
 
@@ -65,13 +71,19 @@ public static class Physics {
 		return hitInfo.collider != null;
 	}
 
-	// The nearest box that the path from origin enters, not one that it starts in.
-	static RaycastHit Nearest (Vector3 origin, Vector3 direction, GameObject self, float reach) {
+	static BoxCollider[] Boxes () => Engine.objects.ToList ().Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<BoxCollider> ()).ToArray ();
+
+	// The nearest box that the path from origin enters, not one that it starts in; a body also meets
+	// a box that has moved onto it since it was made.
+	static RaycastHit Nearest (Vector3 origin, Vector3 direction, Rigidbody body, float reach) {
 		var hit = new RaycastHit ();
-		foreach (BoxCollider box in Engine.objects.ToList ().Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<BoxCollider> ())) {
-			if (self != null && (box.gameObject == self || Engine.ignored.Contains ((self.collider, box))))
+		foreach (BoxCollider box in Boxes ()) {
+			if (body != null && (box.gameObject == body.gameObject || Engine.ignored.Contains ((body.collider, box))))
 				continue;
-			if (box.Enter (origin, direction, out float t) && t <= reach) {
+			bool met = box.Enter (origin, direction, out float t);
+			if (!met && body != null && !body.startedIn.Contains (box) && box.Contains (origin))
+				met = (t = 0) == 0;
+			if (met && t <= reach + 1e-4f) {
 				reach = t;
 				hit = new RaycastHit { point = origin + direction * t, collider = box };
 			}
@@ -86,7 +98,8 @@ public static class Physics {
 			Vector3 from = body.transform.position, path = body.velocity * Time.deltaTime;
 			if (body.destroyed || !body.gameObject.activeInHierarchy || path.magnitude == 0)
 				continue;
-			RaycastHit hit = Nearest (from, path, body.gameObject, 1);
+			body.startedIn = body.startedIn ?? Boxes ().Where (b => b.Contains (from)).ToArray ();
+			RaycastHit hit = Nearest (from, path, body, 1);
 			if (hit.collider == null) {
 				body.transform.position = from + path;
 				continue;
