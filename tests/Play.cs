@@ -42,11 +42,13 @@ static class Play {
 		Engine.Step ();
 	}
 
-	// Clicks the middle of the last frame's nth GUI button whose record holds text.
+	// Clicks the middle of the last frame's nth GUI button whose record holds text, then runs the
+	// frame that draws what the click opened.
 	public static void Press (string text, int nth = 0) {
 		string button = Engine.Gui.Where (g => g.StartsWith ("button") && g.Contains (text)).ElementAt (nth);
 		float[] r = Regex.Match (button, @"\((.*?)\)").Groups [1].Value.Split (", ").Select (v => float.Parse (v, CultureInfo.InvariantCulture)).ToArray ();
 		Click (r [0] + r [2] / 2, r [1] + r [3] / 2);
+		Engine.Step ();
 	}
 
 	public static bool Drawn (string text) => Engine.Gui.Any (g => g.Contains (text));
