@@ -73,7 +73,7 @@ public static class Scenes {
 	}
 
 	static void Fill (MonoBehaviour b) {
-		foreach (FieldInfo f in Engine.Fields (b.GetType (), typeof (MonoBehaviour)).Where (f => f.IsPublic && (f.Attributes & FieldAttributes.NotSerialized) == 0)) {
+		foreach (FieldInfo f in Engine.Fields (b.GetType (), typeof (MonoBehaviour)).Where (f => f.IsPublic)) {
 			object value = f.GetValue (b);
 			if (value is Array a ? a.Length > 0 : value is UnityEngine.Object o ? o : value != null)
 				continue;
