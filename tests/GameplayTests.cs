@@ -49,7 +49,7 @@ public class GameplayTests {
 	public void ShellDamageFollowsTheMenuLevelAndKillsAtZero () {
 		Start ("002", 1);
 		GameObject player = Obj ("Player Tank");
-		GameObject[] shells = Shells (7);
+		GameObject[] shells = Shells (8);
 		int[] damage = { 0, 4, 10, 15 };
 		for (int level = 0; level <= 3; level++) {
 			MenuScript.level = level;
@@ -66,6 +66,9 @@ public class GameplayTests {
 		Hit (shells [5], tower);
 		Assert.Equal (71, GameControllerScript.maxHealth);
 		Assert.True (GameControllerScript.isHealthFall);
+		tower.tag = "Fench";
+		Hit (shells [7], tower);
+		Assert.False (shells [7]);
 		GameControllerScript.maxHealth = 5;
 		Hit (shells [6], player);
 		Assert.True (EnemyBulletCollision.isPlayerDestroyed);
