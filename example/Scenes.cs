@@ -59,11 +59,11 @@ public static class Scenes {
 		return o;
 	}
 
-	// Gives every script in the scene a placeholder for each public field that it leaves unset,
-	// and the placeholders' own scripts theirs.
+	// Fields of one name and type share their placeholder within a scene.
 	static readonly Dictionary<(Type, string), object> placeholders = new Dictionary<(Type, string), object> ();
 
-	// Fields of one name and type share their placeholder within a scene.
+	// Gives every script in the scene a placeholder for each public field that it leaves unset,
+	// and the placeholders' own scripts theirs.
 	static void Fill () {
 		var done = new HashSet<MonoBehaviour> ();
 		List<MonoBehaviour> next;

@@ -36,11 +36,7 @@ public static class Engine {
 
 	public static void Reset () {
 		objects.Clear ();
-		destroys.Clear ();
-		invokes.Clear ();
-		coroutines.Clear ();
-		loads.Clear ();
-		ignored.Clear ();
+		ClearSchedules ();
 		Log.Clear ();
 		Gui.Clear ();
 		PlayerPrefs.values.Clear ();
@@ -74,22 +70,25 @@ public static class Engine {
 		}
 		foreach (GameObject o in objects.ToList ())
 			o.DestroyNow ();
-		destroys.Clear ();
-		invokes.Clear ();
-		coroutines.Clear ();
-		loads.Clear ();
-		ignored.Clear ();
+		ClearSchedules ();
 		Application.loadedLevel = level;
 		Log.Add ("scene " + level + " loaded");
 		build ();
 	}
 
+	// What the running scene has pending: destroys, invokes, coroutines, async loads, ignored pairs.
+	static void ClearSchedules () {
+		destroys.Clear ();
+		invokes.Clear ();
+		coroutines.Clear ();
+		loads.Clear ();
+		ignored.Clear ();
+	}
+
 	// Takes a host-made object out of the scene, so that it stands for a prefab asset.
 	public static GameObject Prefab (GameObject asset) {
-		foreach (Transform t in asset.GetComponentsInChildren (typeof (Transform))) {
+		foreach (Transform t in asset.GetComponentsInChildren (typeof (Transform)))
 			objects.Remove (t.gameObject);
-			t.gameObject.inScene = false;
-		}
 		return asset;
 	}
 

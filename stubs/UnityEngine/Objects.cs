@@ -47,7 +47,6 @@ public class Object {
 
 public class GameObject : Object {
 	internal readonly List<Component> components = new List<Component> ();
-	internal bool inScene = true;
 	bool active = true;
 	public string tag = "Untagged";
 	public Transform transform;

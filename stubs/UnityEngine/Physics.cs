@@ -81,8 +81,10 @@ public static class Physics {
 			if (body != null && (box.gameObject == body.gameObject || Engine.ignored.Contains ((body.collider, box))))
 				continue;
 			bool met = box.Enter (origin, direction, out float t);
-			if (!met && body != null && !body.startedIn.Contains (box) && box.Contains (origin))
-				met = (t = 0) == 0;
+			if (!met && body != null && !body.startedIn.Contains (box) && box.Contains (origin)) {
+				met = true;
+				t = 0;
+			}
 			if (met && t <= reach + 1e-4f) {
 				reach = t;
 				hit = new RaycastHit { point = origin + direction * t, collider = box };
