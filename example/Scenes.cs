@@ -171,7 +171,7 @@ public static class Scenes {
 		controller.WellDone2 = Hidden ("WellDone2", typeof (Image)).GetComponent<Image> ();
 		controller.FailedImage = Hidden ("FailedImage", typeof (Image)).GetComponent<Image> ();
 		controller.player = Player ();
-		GameObject camera = At (Obj ("Main Camera", typeof (Camera), typeof (FollowCamera)), 0, 50, 0);
+		GameObject camera = At (Obj ("Main Camera", typeof (Camera), typeof (FollowCamera)), 0, 50, -20);
 		camera.tag = "MainCamera";
 		camera.GetComponent<FollowCamera> ().FirstPersonControllerObject = controller.player;
 		Obj ("PrefDel", typeof (PrefDel));
@@ -210,11 +210,13 @@ public static class Scenes {
 		Rigidbody convoyShell = Prefab (Obj ("Convoy Shell", typeof (Rigidbody))).GetComponent<Rigidbody> ();
 		var convoy = Box (At (Obj ("Convoy Tank 1", typeof (NavMeshAgent), typeof (EnemyScriptm)), -30, 0, 80), 3, 3, 3).GetComponent<EnemyScriptm> ();
 		convoy.navObj = convoy.GetComponent<NavMeshAgent> ();
+		convoy.transform.rotation = Quaternion.Euler (0, 180, 0);
 		convoy.bullet = convoyShell;
 		convoy.enemyTurretPosition = convoy.transform;
 		At (Obj ("tank1 target"), -30, 0, 40);
 		var convoy2 = Box (At (Obj ("Convoy Tank 2", typeof (NavMeshAgent), typeof (EnemyScriptm1)), 30, 0, 80), 3, 3, 3).GetComponent<EnemyScriptm1> ();
 		convoy2.navObj = convoy2.GetComponent<NavMeshAgent> ();
+		convoy2.transform.rotation = Quaternion.Euler (0, 180, 0);
 		convoy2.bullet = convoyShell;
 		convoy2.enemyTurretPosition = convoy2.transform;
 		At (Obj ("tank1 target2"), 30, 0, 40);

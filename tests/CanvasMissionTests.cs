@@ -101,10 +101,13 @@ public class CanvasMissionTests {
 		Wait (1);
 		Assert.True (GameController.GameOver);
 		Assert.Equal (0, Time.timeScale);
-		Call ("ButtonClick.Menu");
+		Call ("ButtonClick.Restart");
 		Wait (0.1f);
-		Assert.Equal (0, Application.loadedLevel);
-		Assert.Equal (1, Time.timeScale);
+		Assert.Equal (1, Application.loadedLevel);
+		Assert.Equal (30, Pref ("BulletCounter"));
+		Assert.False (GameController.GameOver);
+		Wait (10);
+		Assert.InRange (GameControllerScript.maxHealth, 1, 99);
 	}
 
 	[Fact]
@@ -119,16 +122,16 @@ public class CanvasMissionTests {
 		Assert.True (Active ("OutOfAmmo") && Active ("FailedDialog"));
 		Wait (1);
 		Assert.True (GameController.GameOver);
-		Call ("ButtonClick.Restart");
+		Call ("ButtonClick.Menu");
 		Wait (0.1f);
-		Assert.Equal (1, Application.loadedLevel);
-		Assert.Equal (30, Pref ("BulletCounter"));
-		Assert.False (GameController.GameOver);
+		Assert.Equal (0, Application.loadedLevel);
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]
 	public void CameraFollowsTheTankInXAndZ () {
 		Start ("001", 1);
+		Assert.Equal ("(0, 50, 0)", Obj ("Main Camera").transform.position.ToString ());
 		Obj ("Player Tank").transform.position = new Vector3 (12, 3, -7);
 		Wait (0.1f);
 		Assert.Equal ("(12, 50, -7)", Obj ("Main Camera").transform.position.ToString ());

@@ -129,7 +129,7 @@ public class GameplayTests {
 		Call ("EnemyScriptm.FireBullet");
 		Call ("EnemyScriptm.FireBullet");
 		Assert.Single (Engine.Objects, o => o.name == "Convoy Shell(Clone)");
-		Assert.True (Obj ("Convoy Shell(Clone)").rigidbody.velocity.z > 0);
+		Assert.True (Obj ("Convoy Shell(Clone)").rigidbody.velocity.z < 0);
 		Call ("EnemyScriptm1.FireBullet");
 		Assert.Equal (2, Engine.Objects.Count (o => o.name == "Convoy Shell(Clone)"));
 	}

@@ -251,6 +251,7 @@ public class ImmediateTests {
 			Assert.True (Active ("Terrain") && Active ("droneExplosion(Clone)"));
 			Wait (2.1f);
 			Assert.Equal (i != 2, Active ("droneExplosion(Clone)"));
+			Assert.Equal ("Destroyed Tanks : " + (i == 0 ? 1 : 0) + "/ 10", Controller.score.text);
 		}
 		Assert.Contains ("ArgumentException: Index out of bounds. (in Drone.Update)", Engine.Log);
 	}

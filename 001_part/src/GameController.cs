@@ -51,6 +51,7 @@ public class GameController : MonoBehaviour {
 		GameControllerScript.maxHealth = 100;	
 		GameComplete = false;
 		GameOver = false;
+		EnemyBulletCollision.isPlayerDestroyed = false;
 		PaueDialog.SetActive (false);
 		CompleteDialog.SetActive (false);
 		FailedDialog.SetActive (false);

@@ -127,6 +127,7 @@ public class Drone : MonoBehaviour {
 			                                                transform.rotation);
 				hit.transform.gameObject.SetActive (false);
 				GameControllerScript.tankDestroyedCount = GameControllerScript.tankDestroyedCount + 1;
+				PlayerPrefs.SetInt ("XPPoint", PlayerPrefs.GetInt ("XPPoint") + 1);
 			}
 			
 			else if (hit.collider.gameObject.tag == "CannonNormal1" ||
