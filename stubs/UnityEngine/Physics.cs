@@ -71,7 +71,8 @@ public static class Physics {
 		return hitInfo.collider != null;
 	}
 
-	static BoxCollider[] Boxes () => Engine.objects.ToList ().Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<BoxCollider> ()).ToArray ();
+	static T[] OnActiveObjects<T> () => Engine.objects.ToList ().Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<T> ()).ToArray ();
+	static BoxCollider[] Boxes () => OnActiveObjects<BoxCollider> ();
 
 	// The nearest box that the path from origin enters, not one that it starts in; a body also meets
 	// a box that has moved onto it since it was made.
@@ -96,7 +97,7 @@ public static class Physics {
 	// Moves each rigidbody along its velocity; the first box that it enters stops it, and both get
 	// OnCollisionEnter.
 	internal static void Step () {
-		foreach (Rigidbody body in Engine.objects.ToList ().Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<Rigidbody> ()).ToList ()) {
+		foreach (Rigidbody body in OnActiveObjects<Rigidbody> ()) {
 			Vector3 from = body.transform.position, path = body.velocity * Time.deltaTime;
 			if (body.destroyed || !body.gameObject.activeInHierarchy || path.magnitude == 0)
 				continue;
