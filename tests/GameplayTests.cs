@@ -34,6 +34,7 @@ public class GameplayTests {
 		Assert.Equal (1, tank.hp);
 		Wait (0.7f);
 		Assert.Equal (20, Pref ("ScoreCounterPref"));
+		Call ("GunScript.Fire");
 		Shoot ();
 		Wait (0.8f);
 		Assert.Equal (1, Pref ("EnemyDestroyCounter"));

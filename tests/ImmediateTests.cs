@@ -44,6 +44,7 @@ public class ImmediateTests {
 		Key (KeyCode.Escape);
 		Engine.Step ();
 		Assert.True (Drawn ("customStyles[6]") && !Drawn ("customStyles[2]"));
+		Assert.True (Drawn ("texture (480, 213.6, 960, 652.8) dialog"));
 		Press ("customStyles[6]");
 		Assert.True (Drawn ("customStyles[2]"));
 		Key (KeyCode.Escape);
@@ -83,6 +84,13 @@ public class ImmediateTests {
 		Press ("customStyles[11]");
 		Assert.Equal (3, Application.loadedLevel);
 		Assert.Equal (3, MenuScript.level);
+
+		Start ("002");
+		PlayerPrefs.SetInt ("levecleared", 2);
+		Press ("customStyles[2]");
+		Click (753, 351);
+		Assert.Equal (2, Application.loadedLevel);
+		Assert.Equal (0, Pref ("showadds"));
 	}
 
 	[Fact]
@@ -171,6 +179,13 @@ public class ImmediateTests {
 		Press ("customStyles[0]", 0);
 		Assert.Equal (1, MenuScript.level);
 		Assert.Equal (2, Application.loadedLevel);
+
+		Controller.showlevelcompletemenu = true;
+		Engine.Step ();
+		Key (KeyCode.Escape);
+		Press ("customStyles[0]", 4);
+		Assert.Equal (0, Application.loadedLevel);
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]
@@ -225,6 +240,8 @@ public class ImmediateTests {
 		Press ("droneBtn");
 		Assert.True (GunScript.isDroneView && GunScript.isDroneActive);
 		Assert.True (Active ("Drone Camera") && !Active ("Default Camera"));
+		Obj ("Terrain").SetActive (false);
+		Click (360, 840);
 		Click (1160, 740);
 		Assert.False (Active ("Machine Gun 1"));
 		Assert.Equal (1, GameControllerScript.machineGunDestroyedCount);
@@ -253,7 +270,7 @@ public class ImmediateTests {
 			Assert.Equal (i != 2, Active ("droneExplosion(Clone)"));
 			Assert.Equal ("Destroyed Tanks : " + (i == 0 ? 1 : 0) + "/ 10", Controller.score.text);
 		}
-		Assert.Contains ("ArgumentException: Index out of bounds. (in Drone.Update)", Engine.Log);
+		Assert.DoesNotContain ("ArgumentException: Index out of bounds. (in Drone.Update)", Engine.Log);
 	}
 
 	[Fact]

@@ -26,6 +26,7 @@ public class ButtonClick : MonoBehaviour {
 		// would open paused.
 		PaussedPress=false;
 		LoadingScreen.SetActive(false);
+		abc=0;
 		if(Application.loadedLevel == 1)
 		{
 			abc=1;
@@ -145,7 +146,7 @@ public class ButtonClick : MonoBehaviour {
 	
 	IEnumerator Load()
 	{
-		asyc = Application.LoadLevelAsync(1);
+		asyc = Application.LoadLevelAsync(0);
 		while (!asyc.isDone)
 		{
 			

@@ -38,7 +38,6 @@ public class Drone : MonoBehaviour {
 				/////////// For Mouse
 				if (Application.platform == RuntimePlatform.WindowsEditor || Application.platform == RuntimePlatform.OSXEditor) {
 					if (myRect.Contains (Input.mousePosition) && Input.GetMouseButtonDown (0)) {
-						isDrop = true;
 						// The drone view closes three seconds after aiming, once a strike has set
 						// isTime.
 						mytime = Time.time + 3;
@@ -46,6 +45,7 @@ public class Drone : MonoBehaviour {
 						ray = SDroneMoving.gamePlayCam.ScreenPointToRay (Input.mousePosition);
 					
 						if (Physics.Raycast (ray, out hit)) {
+							isDrop = true;
 							hitPosition = hit.point;
 							print ("hit: " + hit.collider.gameObject.tag);
 			
@@ -55,13 +55,13 @@ public class Drone : MonoBehaviour {
 				
 
 					// Only the first touch aims, and only in the frame it begins.
-					if (myRect.Contains (Input.GetTouch (0).position)) {
+					if (Input.touchCount > 0 && myRect.Contains (Input.GetTouch (0).position)) {
 						if (Input.GetTouch (0).phase == TouchPhase.Began) {
-							isDrop = true;
 							mytime = Time.time + 3;
 
 							ray = SDroneMoving.gamePlayCam.ScreenPointToRay (Input.GetTouch (0).position);
 							if (Physics.Raycast (ray, out hit)) {
+								isDrop = true;
 								hitPosition = hit.point;
 								print ("hit: " + hit.collider.gameObject.tag);
 							}

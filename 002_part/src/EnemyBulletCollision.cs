@@ -73,8 +73,9 @@ public class EnemyBulletCollision : MonoBehaviour
 				Object.Destroy (gameObject);
 			}
 				
-			// This sound also plays on the killing hit, so a kill plays the explosion twice.
-			if (PlayerPrefs.GetInt("Sound") == 0)
+			// A hit that leaves health above zero plays the explosion here; the killing hit
+			// played it above.
+			else if (PlayerPrefs.GetInt("Sound") == 0)
 				AudioSource.PlayClipAtPoint (explosionSound , transform.position);
 			
 		}

@@ -11,6 +11,7 @@ public class EnemyScript1 : MonoBehaviour {
 	private float fireRate;
 	private float nextFire;
 	private bool isStopTank;
+	private bool isDead;
 	
 	private bool activation;
 
@@ -138,8 +139,8 @@ public class EnemyScript1 : MonoBehaviour {
 			Transform explosion = (Transform)Instantiate (smallExplosion, transform.position, transform.rotation);
 			Destroy (explosion.gameObject, timeOut);
 		} 
-		else {
-			
+		else if (!isDead) {
+			isDead = true;
 			// A Sound pref of 0 means sound is on.
 			if(PlayerPrefs.GetInt("Sound") == 0)
 			audio.PlayOneShot(ExplosionSound);

@@ -414,6 +414,7 @@ public class GameControllerScript : MonoBehaviour {
 				PlayerPrefs.SetInt("XPPoint",0);
 				PlayerPrefs.SetInt("gamelevelpref",0);
 				PlayerPrefs.Save();
+				Time.timeScale=1;
 				Application.LoadLevel(Application.loadedLevel);
 			}
 			if(GUI.Button(new Rect((SW-SW*(0.15f))/1.9f,(SH-SH*(0.15f))/1.8f,SH*(0.15f),SH*(0.15f)),string.Empty,sj.customStyles[0])){
@@ -423,6 +424,7 @@ public class GameControllerScript : MonoBehaviour {
 				menubacknosharebutton=true;
 				PlayerPrefs.SetString("nosharebutton","False");
 				MenuScript.showlevelscreen=true;
+				Time.timeScale=1;
 				Application.LoadLevel(0);
 			}
 			

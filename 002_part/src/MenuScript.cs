@@ -82,6 +82,7 @@ public class MenuScript : MonoBehaviour
 
         }
 
+        LoadMyResources();
     }
     // Update is called once per frame
     public virtual void Update()
@@ -257,6 +258,7 @@ public class MenuScript : MonoBehaviour
                             this.audio.PlayOneShot(buttonClick, 1);
                  StartCoroutine(Load());
                  level = 2;
+                 PlayerPrefs.SetInt("showadds", 0);
                  Application.LoadLevel(2);
              }
                 if (GUI.Button(new Rect(SW * 0.55f, SH * 0.25f, SH * 0.15f, SH * 0.15f), string.Empty, mySkin.customStyles[11]))
