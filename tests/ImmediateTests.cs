@@ -58,10 +58,16 @@ public class ImmediateTests {
 		Assert.Equal (6, AdController.requests.Count);
 	}
 
+	// The menu's level screen with that many levels cleared.
+	static void LevelScreen (int cleared) {
+		Start ("002");
+		PlayerPrefs.SetInt ("levecleared", cleared);
+		Press ("customStyles[2]");
+	}
+
 	[Fact]
 	public void LevelTilesOpenByLevecleared () {
-		Start ("002");
-		Press ("customStyles[2]");
+		LevelScreen (0);
 		Assert.Equal (7, Engine.Gui.Count (g => g.EndsWith ("customStyles[15]")));
 		Press ("customStyles[15]");
 		Assert.Equal (0, Application.loadedLevel);
@@ -70,24 +76,18 @@ public class ImmediateTests {
 		Assert.Equal (1, MenuScript.level);
 		Assert.Equal (0, Pref ("showadds"));
 
-		Start ("002");
-		PlayerPrefs.SetInt ("levecleared", 1);
-		Press ("customStyles[2]");
+		LevelScreen (1);
 		Assert.False (Drawn ("customStyles[11]"));
 		Press ("customStyles[10]");
 		Assert.Equal (2, Application.loadedLevel);
 		Assert.Equal (2, MenuScript.level);
 
-		Start ("002");
-		PlayerPrefs.SetInt ("levecleared", 2);
-		Press ("customStyles[2]");
+		LevelScreen (2);
 		Press ("customStyles[11]");
 		Assert.Equal (3, Application.loadedLevel);
 		Assert.Equal (3, MenuScript.level);
 
-		Start ("002");
-		PlayerPrefs.SetInt ("levecleared", 2);
-		Press ("customStyles[2]");
+		LevelScreen (2);
 		Click (753, 351);
 		Assert.Equal (2, Application.loadedLevel);
 		Assert.Equal (0, Pref ("showadds"));
