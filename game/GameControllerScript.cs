@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class GameControllerScript : MonoBehaviour {
@@ -261,11 +260,11 @@ public class GameControllerScript : MonoBehaviour {
 		cam2active.SetActive(true);
 		
 		if (Application.loadedLevel==1) {
-		score.text=RuntimeServices.op_Addition(RuntimeServices.op_Addition("Destroyed Tanks : ",PlayerPrefs.GetInt("XPPoint")),"/ 5");
+		score.text="Destroyed Tanks : "+PlayerPrefs.GetInt("XPPoint")+"/ 5";
 		} else if (Application.loadedLevel==2) {
-		score.text=RuntimeServices.op_Addition(RuntimeServices.op_Addition("Destroyed Tanks : ",PlayerPrefs.GetInt("XPPoint")),"/ 10");
+		score.text="Destroyed Tanks : "+PlayerPrefs.GetInt("XPPoint")+"/ 10";
 		} else if (Application.loadedLevel==3) {
-		score.text=RuntimeServices.op_Addition(RuntimeServices.op_Addition("Destroyed Tanks : ",PlayerPrefs.GetInt("XPPoint")),"/ 15");
+		score.text="Destroyed Tanks : "+PlayerPrefs.GetInt("XPPoint")+"/ 15";
 		}
 		// Recomputed each frame from the current screen size, placing the text 10% of the width
 		// left and 45% of the height up from its anchor.
