@@ -181,7 +181,7 @@ public class EnemyScript1 : MonoBehaviour {
 	public void FireBullet() {
 
 		isStopTank = true;
-		if (Time.time > nextFire && !(EnemyBulletCollision.isPlayerDestroyed == true) )
+		if (Time.time > nextFire && !EnemyBulletCollision.isPlayerDestroyed)
 		{
 			string a = PlayerPrefs.GetString("Sound Status");
 			if(PlayerPrefs.GetInt("Sound") == 0)

@@ -56,7 +56,7 @@ public class EnemyScriptm1 : MonoBehaviour {
 
 	public void FireBullet() {
 		isStopTank = true;
-		if (Time.time > nextFire && !(EnemyBulletCollision.isPlayerDestroyed == true) ) {
+		if (Time.time > nextFire && !EnemyBulletCollision.isPlayerDestroyed) {
 
 			string a = PlayerPrefs.GetString("Sound Status");
 			// Sound plays when "Sound Status" is "False" or unset.

@@ -244,7 +244,6 @@ public class GameControllerScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void Update () {
-		bool c = true;
 		// Written every frame: 1 while a pause, game-over or destroyed screen is up, 0 during
 		// play.
 		if(isPause||EnemyBulletCollision.isPlayerDestroyed||gameOver){
@@ -256,7 +255,7 @@ public class GameControllerScript : MonoBehaviour {
 			PlayerPrefs.Save();
 		}
 		///cannon gun main camera 
-		if(EnemyBulletCollision.isPlayerDestroyed==c)
+		if(EnemyBulletCollision.isPlayerDestroyed)
 		cam2active.SetActive(true);
 		
 		if (Application.loadedLevel==1) {
@@ -322,14 +321,13 @@ public class GameControllerScript : MonoBehaviour {
 	public static AndroidJavaObject jObjectP;
 	
 	public void OnGUI(){
-		bool c = true;
 		GUISkin sj = guiSkin;
 		
 		//----------Pause Popup-----------------//
 		
 		if(!isPause && !EnemyBulletCollision.isPlayerDestroyed && !gameOver){
 			if(GUI.Button(new Rect (Screen.width*(0.02f),(Screen.height*(0.02f)),(Screen.width*(0.06f)),(Screen.width*(0.06f))),string.Empty,sj.customStyles[1])){
-				if(MenuScript.GameSound == c)audio.PlayOneShot(buttonClick, 1f);
+				if(MenuScript.GameSound)audio.PlayOneShot(buttonClick, 1f);
 				isPause=true;
 				PlayerPrefs.SetString("sharebutton","False");
 			}
@@ -343,7 +341,7 @@ public class GameControllerScript : MonoBehaviour {
 			}
 		}
 		//-----Level Complete menu-----//
-		if(showlevelcompletemenu  == c){
+		if(showlevelcompletemenu){
 
 		if (ads){
 		ads=false;
@@ -366,7 +364,7 @@ public class GameControllerScript : MonoBehaviour {
 			if(GUI.Button(new Rect((SW-SW*0.15f)/2.5f,(SH-SH*0.15f)/1.8f,SH*0.15f,SH*0.15f),string.Empty,sj.customStyles[0])){
 			Time.timeScale=1;
 			StartCoroutine(Load());
-			if(MenuScript.GameSound == c)audio.PlayOneShot(buttonClick, 1f);
+			if(MenuScript.GameSound)audio.PlayOneShot(buttonClick, 1f);
 			showlevelcompletemenu=false;
 			// Update already advanced MenuScript.level on completion, so retry steps it back
 			// before reloading the current scene; otherwise the replay would be scored against the
@@ -378,7 +376,7 @@ public class GameControllerScript : MonoBehaviour {
 			if(GUI.Button(new Rect((SW-SW*0.15f)/1.5f,(SH-SH*0.15f)/1.8f,SH*0.15f,SH*0.15f),string.Empty,sj.customStyles[0])){
 			Time.timeScale=1;
 			StartCoroutine(Load());
-			if(MenuScript.GameSound == c)audio.PlayOneShot(buttonClick, 1f);
+			if(MenuScript.GameSound)audio.PlayOneShot(buttonClick, 1f);
 			showlevelcompletemenu=false;
 			// Scene indices match level numbers (scene 1 is level 1, as the score text assumes),
 			// so the advanced level is the next scene to load; past 3 it falls back to scene 0,
@@ -393,7 +391,7 @@ public class GameControllerScript : MonoBehaviour {
 			}
 		}
 		//------------------------------------//
-		if (isPause == c ) {
+		if (isPause) {
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), texBG);
 			GUI.DrawTexture(new Rect((SW-SW*0.5f)/2,(SH-SW*0.5f*0.68f)/2,SW*0.5f,SW*0.5f*0.68f), blackFillTexture);
 			GUI.DrawTexture(new Rect((SW-SW*0.2f)/2,(SH-SW*0.2f*0.1612f)/3.5f,SW*0.2f,SW*0.2f*0.1612f),levelpausedtitle);
@@ -403,10 +401,10 @@ public class GameControllerScript : MonoBehaviour {
 			
 			if(GUI.Button(new Rect((SW-SW*(0.15f))/1.4f,(SH-SH*(0.15f))/1.8f,SH*(0.15f),SH*(0.15f)),string.Empty,sj.customStyles[0])){
 				isPause=false;
-				if (MenuScript.GameSound == c) audio.PlayOneShot (buttonClick, 1f);
+				if (MenuScript.GameSound) audio.PlayOneShot (buttonClick, 1f);
 			}
 			if(GUI.Button(new Rect((SW-SW*(0.15f))/2.8f,(SH-SH*(0.15f))/1.8f,SH*(0.15f),SH*(0.15f)),string.Empty,sj.customStyles[0])){
-				if (MenuScript.GameSound == c) audio.PlayOneShot (buttonClick, 1f);
+				if (MenuScript.GameSound) audio.PlayOneShot (buttonClick, 1f);
 				StartCoroutine (Load ());
 				isPause=false;
 				GunScript.isDroneActive=false;
@@ -417,7 +415,7 @@ public class GameControllerScript : MonoBehaviour {
 				Application.LoadLevel(Application.loadedLevel);
 			}
 			if(GUI.Button(new Rect((SW-SW*(0.15f))/1.9f,(SH-SH*(0.15f))/1.8f,SH*(0.15f),SH*(0.15f)),string.Empty,sj.customStyles[0])){
-				if (MenuScript.GameSound == c) audio.PlayOneShot (buttonClick, 1f);
+				if (MenuScript.GameSound) audio.PlayOneShot (buttonClick, 1f);
 				isPause=false;
 				StartCoroutine (Load ());
 				menubacknosharebutton=true;
@@ -473,14 +471,14 @@ public class GameControllerScript : MonoBehaviour {
 			print ("Level Complete");
 			isPause=false;
 			if(GUI.Button(new Rect(restartX1,restartY1,restartWidth1,restartHeight1),string.Empty,sj.customStyles[0])){
-				if (MenuScript.GameSound == c) audio.PlayOneShot (buttonClick, 1f);
+				if (MenuScript.GameSound) audio.PlayOneShot (buttonClick, 1f);
 				isPause=false;
 				GunScript.isDroneActive=false;
 				StartCoroutine (Load ());
 				Application.LoadLevel(Application.loadedLevel);
 			}
 			if(GUI.Button(new Rect(MMX1,MMY1,MMWidth1,MMHeight1),string.Empty,sj.customStyles[0])){
-				if (MenuScript.GameSound == c) audio.PlayOneShot (buttonClick, 1f);
+				if (MenuScript.GameSound) audio.PlayOneShot (buttonClick, 1f);
 				isPause=false;
 				StartCoroutine (Load ());
 				Application.LoadLevel(0);
@@ -499,7 +497,7 @@ public class GameControllerScript : MonoBehaviour {
 			
 			
 			if(GUI.Button(new Rect((SW-SW*0.15f)/1.5f,(SH-SH*0.15f)/1.8f,SH*0.15f,SH*0.15f),string.Empty,sj.customStyles[0])){
-				if (MenuScript.GameSound == c) audio.PlayOneShot (buttonClick, 1f);
+				if (MenuScript.GameSound) audio.PlayOneShot (buttonClick, 1f);
 				isPause=false;
 				GunScript.isDroneActive=false;
 				StartCoroutine (Load ());
@@ -507,7 +505,7 @@ public class GameControllerScript : MonoBehaviour {
 			}
 			
 			if(GUI.Button(new Rect((SW-SW*0.15f)/2.5f,(SH-SH*0.15f)/1.8f,SH*0.15f,SH*0.15f),string.Empty,sj.customStyles[0])){
-				if (MenuScript.GameSound == c) audio.PlayOneShot (buttonClick, 1f);
+				if (MenuScript.GameSound) audio.PlayOneShot (buttonClick, 1f);
 				MenuScript.showlevelscreen=true;
 				PlayerPrefs.SetString("sharebutton","False");
 				menubacknosharebutton=true;

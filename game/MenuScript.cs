@@ -106,11 +106,6 @@ public class MenuScript : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// Always true and never reassigned, so GameSound == GameSoundTrigger only tests whether sound
-    /// is on.
-    /// </summary>
-    bool GameSoundTrigger = true;
     public virtual void OnGUI()
     {
         GUI.skin = mySkin;
@@ -122,7 +117,7 @@ public class MenuScript : MonoBehaviour
             {
                 showlevelscreen = true;
                 PlayerPrefs.SetString("sharebutton", "False");
-                if (GameSound == GameSoundTrigger)
+                if (GameSound)
                     this.audio.PlayOneShot(buttonClick, 1);
             }
             // Style 0 is shown while sound is off. Turning sound on plays the click
@@ -144,7 +139,7 @@ public class MenuScript : MonoBehaviour
 
             if (GUI.Button(new Rect(SW * 0.05f, SH * 0.7f, SW * 0.2f, SH * 0.1f), string.Empty, mySkin.customStyles[7]))
             {
-                if (GameSound == GameSoundTrigger)
+                if (GameSound)
                     this.audio.PlayOneShot(buttonClick, 1);
 
                 // Load only starts the activity indicator. The store page is opened in the same
@@ -153,11 +148,11 @@ public class MenuScript : MonoBehaviour
                 Application.OpenURL("https://play.google.com/store/apps/developer?id=Sample+Publisher");
             }
         }
-        else if (showlevelscreen == GameSoundTrigger && !isQuit)
+        else if (showlevelscreen && !isQuit)
         {
             if (GUI.Button(new Rect(SW * 0.01f, SW * 0.01f, SH * 0.15f, SH * 0.15f), string.Empty, mySkin.customStyles[16]))
             {
-                if (GameSound == GameSoundTrigger)
+                if (GameSound)
                     this.audio.PlayOneShot(buttonClick, 1);
                 showlevelscreen = false;
                 PlayerPrefs.SetString("sharebutton", "True");
@@ -169,7 +164,7 @@ public class MenuScript : MonoBehaviour
              if (GUI.Button(new Rect(SW * 0.15f, SH * 0.25f, SH * 0.15f, SH * 0.15f), string.Empty, mySkin.customStyles[9]))
              {
 
-             if (GameSound == GameSoundTrigger)
+             if (GameSound)
                       this.audio.PlayOneShot(buttonClick, 1);
                         level = 1;
                         // Cleared before loading a level; Start sets it back to 1 on return to the
@@ -215,7 +210,7 @@ public class MenuScript : MonoBehaviour
              {  
                   if (GUI.Button(new Rect(SW * 0.35f, SH * 0.25f, SH * 0.15f, SH * 0.15f), string.Empty, mySkin.customStyles[10]))
                 {
-                        if (GameSound == GameSoundTrigger)
+                        if (GameSound)
                             this.audio.PlayOneShot(buttonClick, 1);
                         StartCoroutine(Load());
                             level = 2;
@@ -254,7 +249,7 @@ public class MenuScript : MonoBehaviour
              {
                   if (GUI.Button(new Rect(SW * 0.35f, SH * 0.25f, SH * 0.15f, SH * 0.15f), string.Empty, mySkin.customStyles[10]))
               {
-               	 if (GameSound == GameSoundTrigger)
+               	 if (GameSound)
                             this.audio.PlayOneShot(buttonClick, 1);
                  StartCoroutine(Load());
                  level = 2;
@@ -263,7 +258,7 @@ public class MenuScript : MonoBehaviour
              }
                 if (GUI.Button(new Rect(SW * 0.55f, SH * 0.25f, SH * 0.15f, SH * 0.15f), string.Empty, mySkin.customStyles[11]))
                 {
-                         if (GameSound == GameSoundTrigger)
+                         if (GameSound)
                             this.audio.PlayOneShot(buttonClick, 1);
                         StartCoroutine(Load());		
                             level = 3;

@@ -7,15 +7,13 @@ public class MuteEnemyTanksAudio : MonoBehaviour {
 	}
 
 	public void Start () {
-		bool _enable = true;
-
 		// Volume is 0.08 when sound is on and the menu is not quitting, otherwise 0. One branch
 		// always applies.
-		if (MenuScript.isQuit == false && MenuScript.GameSound == _enable) 
+		if (MenuScript.isQuit == false && MenuScript.GameSound) 
 		{
 			audio.volume = .08f;
 		} 
-		else if (MenuScript.isQuit == _enable || MenuScript.GameSound == false) 
+		else if (MenuScript.isQuit || MenuScript.GameSound == false) 
 		{
 			audio.volume = 0;
 		}
@@ -26,15 +24,13 @@ public class MuteEnemyTanksAudio : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () {
 
-		bool _enable = true;
-
 
 		// Repeated every frame so menu changes take effect at once.
-		if (MenuScript.isQuit == false && MenuScript.GameSound == _enable) 
+		if (MenuScript.isQuit == false && MenuScript.GameSound) 
 		{
 			audio.volume = .08f;
 		} 
-		else if (MenuScript.isQuit == _enable || MenuScript.GameSound == false) 
+		else if (MenuScript.isQuit || MenuScript.GameSound == false) 
 		{
 			audio.volume = 0;
 		}
