@@ -103,7 +103,7 @@ public class Drone : MonoBehaviour {
 				hit.collider.gameObject.tag == "MachineGun8"
 			) {
 				isTime = true;
-				GameObject spawndroneExplosion = (GameObject)Instantiate (droneExplosion, hitPosition, transform.rotation);
+				Instantiate (droneExplosion, hitPosition, transform.rotation);
 				hit.transform.gameObject.SetActive (false);
 				GameControllerScript.machineGunDestroyedCount = GameControllerScript.machineGunDestroyedCount + 1;
 			}
@@ -123,8 +123,7 @@ public class Drone : MonoBehaviour {
 			) {
 				isTime = true;
 				
-				GameObject spawndroneExplosion = (GameObject)Instantiate (droneExplosion, hitPosition,
-			                                                transform.rotation);
+				Instantiate (droneExplosion, hitPosition, transform.rotation);
 				hit.transform.gameObject.SetActive (false);
 				GameControllerScript.tankDestroyedCount = GameControllerScript.tankDestroyedCount + 1;
 				PlayerPrefs.SetInt ("XPPoint", PlayerPrefs.GetInt ("XPPoint") + 1);
@@ -151,8 +150,7 @@ public class Drone : MonoBehaviour {
 				
 				isTime = true;
 				
-				GameObject spawndroneExplosion = (GameObject)Instantiate (droneExplosion, hitPosition,
-			                                                transform.rotation);
+				Instantiate (droneExplosion, hitPosition, transform.rotation);
 				hit.transform.gameObject.SetActive (false);
 			}
 			

@@ -47,11 +47,11 @@ public class EnemyBulletCollision : MonoBehaviour
 				else if (MenuScript.level == 3)
 					GameControllerScript.maxHealth -= 15;
 
-				smallExplosionInstance = (Transform)Object.Instantiate (smallExplosion, (Vector3)GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0, 0, 0));
+				smallExplosionInstance = (Transform)Object.Instantiate (smallExplosion, GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0, 0, 0));
 				Object.Destroy (smallExplosionInstance.gameObject, 0.9f);
 				Object.Destroy (gameObject);
 			} else {
-				smallExplosionInstance = (Transform)Object.Instantiate (smallExplosion, (Vector3)GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0, 0, 0));
+				smallExplosionInstance = (Transform)Object.Instantiate (smallExplosion, GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0, 0, 0));
 				Object.Destroy (smallExplosionInstance.gameObject, 0.9f);
 				Object.Destroy (gameObject);
 				
@@ -59,10 +59,9 @@ public class EnemyBulletCollision : MonoBehaviour
 			// Runs after the shell has already been scheduled for destruction, so one hit can both
 			// damage and kill the player.
 			if (GameControllerScript.maxHealth <= 0) {
-				Transform smallExplosionInstance1 = (Transform)Object.Instantiate (smallExplosion1.transform, (Vector3)GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0,0,0));
+				Object.Instantiate (smallExplosion1.transform, GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0,0,0));
 				isPlayerDestroyed = true;
 				Object.Destroy (other.gameObject);
-				string str = PlayerPrefs.GetString("Sound Status");
 				// Sound plays only when the stored "Sound" value is 0; a missing key also reads as
 				// 0, so it plays by default.
 				if (PlayerPrefs.GetInt("Sound") == 0)
@@ -93,11 +92,11 @@ public class EnemyBulletCollision : MonoBehaviour
 			if (countBulletCollision == 1 ) {
 				
 				countBulletCollision = 0;
-				smallExplosionInstance = (Transform)Object.Instantiate (smallExplosion, (Vector3)GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0, 0, 0));
+				smallExplosionInstance = (Transform)Object.Instantiate (smallExplosion, GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0, 0, 0));
 				Object.Destroy (smallExplosionInstance.gameObject, 0.9f);
 				Object.Destroy (gameObject);
 			} else {
-				smallExplosionInstance = (Transform)Object.Instantiate (smallExplosion, (Vector3)GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0, 0, 0));
+				smallExplosionInstance = (Transform)Object.Instantiate (smallExplosion, GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0, 0, 0));
 				Object.Destroy (smallExplosionInstance.gameObject, 0.9f);
 				Object.Destroy (gameObject);
 				
@@ -106,7 +105,6 @@ public class EnemyBulletCollision : MonoBehaviour
 
 				isPlayerDestroyed = true;
 				Object.Destroy (other.gameObject);
-				string str = PlayerPrefs.GetString("Sound Status");
 				if (PlayerPrefs.GetInt("Sound") == 0)
 					AudioSource.PlayClipAtPoint (explosionSound , transform.position);
 				// Only reachable when health is already zero or below from earlier player hits.

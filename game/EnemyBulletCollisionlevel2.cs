@@ -40,18 +40,18 @@ public class EnemyBulletCollisionlevel2 : MonoBehaviour
 				// A flat 20 is taken off per hit whatever the difficulty level: five hits from 100
 				// destroy the player.
 				GameControllerScript.maxHealth -= 20;
-				smallExplosionInstance = (Transform)Object.Instantiate (smallExplosion, (Vector3)GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0, 0, 0));
+				smallExplosionInstance = (Transform)Object.Instantiate (smallExplosion, GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0, 0, 0));
 				Object.Destroy (smallExplosionInstance.gameObject, 0.9f);
 				Object.Destroy (gameObject);
 				
 			} else {
-				smallExplosionInstance = (Transform)Object.Instantiate (smallExplosion, (Vector3)GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0, 0, 0));
+				smallExplosionInstance = (Transform)Object.Instantiate (smallExplosion, GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0, 0, 0));
 				Object.Destroy (smallExplosionInstance.gameObject, 0.9f);
 				Object.Destroy (gameObject);
 				
 			}
 			if (GameControllerScript.maxHealth <= 0) {
-				Transform smallExplosionInstance1 = (Transform)Object.Instantiate (smallExplosion1.transform, (Vector3)GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0, 0, 0));
+				Object.Instantiate (smallExplosion1.transform, GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0, 0, 0));
 				// Shared with EnemyBulletCollision so the guard above also stops shells from
 				// either script.
 				EnemyBulletCollision.isPlayerDestroyed = true;
@@ -77,11 +77,11 @@ public class EnemyBulletCollisionlevel2 : MonoBehaviour
 			if (countBulletCollision == 1 ) {
 				
 				countBulletCollision = 0;
-				smallExplosionInstance = (Transform)Object.Instantiate (smallExplosion, (Vector3)GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0, 0, 0));
+				smallExplosionInstance = (Transform)Object.Instantiate (smallExplosion, GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0, 0, 0));
 				Object.Destroy (smallExplosionInstance.gameObject, 0.9f);
 				Object.Destroy (gameObject);
 			} else {
-				smallExplosionInstance = (Transform)Object.Instantiate (smallExplosion, (Vector3)GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0, 0, 0));
+				smallExplosionInstance = (Transform)Object.Instantiate (smallExplosion, GameObject.Find ("Player Tank").transform.position, Quaternion.Euler (0, 0, 0));
 				Object.Destroy (smallExplosionInstance.gameObject, 0.9f);
 				Object.Destroy (gameObject);
 				

@@ -183,7 +183,6 @@ public class EnemyScript1 : MonoBehaviour {
 		isStopTank = true;
 		if (Time.time > nextFire && !EnemyBulletCollision.isPlayerDestroyed)
 		{
-			string a = PlayerPrefs.GetString("Sound Status");
 			if(PlayerPrefs.GetInt("Sound") == 0)
 			{
 				AudioSource.PlayClipAtPoint(bulletSound, transform.position);

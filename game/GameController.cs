@@ -214,14 +214,8 @@ public class GameController : MonoBehaviour {
 		PlayerPrefs.SetInt ("EnemyDestroyCounter" , 1);
 		yield return new WaitForSeconds(.7f);
 		
-		int c = 0;
-		if(c == 0)
-		{
-			WellDone1.SetActive(true);
-			FailedImage.gameObject.SetActive(true);
-			
-			c = 1;
-		}
+		WellDone1.SetActive(true);
+		FailedImage.gameObject.SetActive(true);
 		yield return new WaitForSeconds(2.3f);
 		FailedImage.GetComponent<Image>().enabled = false;
 		FailedDialog.SetActive(true);		
@@ -246,14 +240,8 @@ public class GameController : MonoBehaviour {
 		
 		GameControllerScript.maxHealth = 25;
 		yield return new WaitForSeconds(.7f);
-		int c = 0;
-		if(c == 0)
-		{
-			WellDone1.SetActive(true);
-			WellDone2.gameObject.SetActive(true);
-			
-			c = 1;
-		}
+		WellDone1.SetActive(true);
+		WellDone2.gameObject.SetActive(true);
 		yield return new WaitForSeconds(2.3f);
 		WellDone2.GetComponent<Image>().enabled = false;	
 		CompleteDialog.SetActive(true);

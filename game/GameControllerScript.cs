@@ -321,12 +321,10 @@ public class GameControllerScript : MonoBehaviour {
 	public static AndroidJavaObject jObjectP;
 	
 	public void OnGUI(){
-		GUISkin sj = guiSkin;
-		
 		//----------Pause Popup-----------------//
 		
 		if(!isPause && !EnemyBulletCollision.isPlayerDestroyed && !gameOver){
-			if(GUI.Button(new Rect (Screen.width*(0.02f),(Screen.height*(0.02f)),(Screen.width*(0.06f)),(Screen.width*(0.06f))),string.Empty,sj.customStyles[1])){
+			if(GUI.Button(new Rect (Screen.width*(0.02f),(Screen.height*(0.02f)),(Screen.width*(0.06f)),(Screen.width*(0.06f))),string.Empty,guiSkin.customStyles[1])){
 				if(MenuScript.GameSound)audio.PlayOneShot(buttonClick, 1f);
 				isPause=true;
 				PlayerPrefs.SetString("sharebutton","False");
@@ -361,7 +359,7 @@ public class GameControllerScript : MonoBehaviour {
 			// Each invisible button uses the same rect as the texture drawn above, so the tap
 			// lands on the image. On 1920x1080 the retry square is 162 px at x = (1920 - 288) /
 			// 2.5 = 652.8, y = (1080 - 162) / 1.8 = 510.
-			if(GUI.Button(new Rect((SW-SW*0.15f)/2.5f,(SH-SH*0.15f)/1.8f,SH*0.15f,SH*0.15f),string.Empty,sj.customStyles[0])){
+			if(GUI.Button(new Rect((SW-SW*0.15f)/2.5f,(SH-SH*0.15f)/1.8f,SH*0.15f,SH*0.15f),string.Empty,guiSkin.customStyles[0])){
 			Time.timeScale=1;
 			StartCoroutine(Load());
 			if(MenuScript.GameSound)audio.PlayOneShot(buttonClick, 1f);
@@ -373,7 +371,7 @@ public class GameControllerScript : MonoBehaviour {
 			Application.LoadLevel(Application.loadedLevel);
 			}
 	
-			if(GUI.Button(new Rect((SW-SW*0.15f)/1.5f,(SH-SH*0.15f)/1.8f,SH*0.15f,SH*0.15f),string.Empty,sj.customStyles[0])){
+			if(GUI.Button(new Rect((SW-SW*0.15f)/1.5f,(SH-SH*0.15f)/1.8f,SH*0.15f,SH*0.15f),string.Empty,guiSkin.customStyles[0])){
 			Time.timeScale=1;
 			StartCoroutine(Load());
 			if(MenuScript.GameSound)audio.PlayOneShot(buttonClick, 1f);
@@ -399,11 +397,11 @@ public class GameControllerScript : MonoBehaviour {
 			GUI.DrawTexture(new Rect((SW-SW*0.15f)/1.9f,(SH-SH*0.15f)/1.8f,SH*0.15f,SH*0.15f),menuBG);
 			GUI.DrawTexture(new Rect((SW-SW*0.15f)/1.4f,(SH-SH*0.15f)/1.8f,SH*0.15f,SH*0.15f),resumeBG);
 			
-			if(GUI.Button(new Rect((SW-SW*(0.15f))/1.4f,(SH-SH*(0.15f))/1.8f,SH*(0.15f),SH*(0.15f)),string.Empty,sj.customStyles[0])){
+			if(GUI.Button(new Rect((SW-SW*(0.15f))/1.4f,(SH-SH*(0.15f))/1.8f,SH*(0.15f),SH*(0.15f)),string.Empty,guiSkin.customStyles[0])){
 				isPause=false;
 				if (MenuScript.GameSound) audio.PlayOneShot (buttonClick, 1f);
 			}
-			if(GUI.Button(new Rect((SW-SW*(0.15f))/2.8f,(SH-SH*(0.15f))/1.8f,SH*(0.15f),SH*(0.15f)),string.Empty,sj.customStyles[0])){
+			if(GUI.Button(new Rect((SW-SW*(0.15f))/2.8f,(SH-SH*(0.15f))/1.8f,SH*(0.15f),SH*(0.15f)),string.Empty,guiSkin.customStyles[0])){
 				if (MenuScript.GameSound) audio.PlayOneShot (buttonClick, 1f);
 				StartCoroutine (Load ());
 				isPause=false;
@@ -414,7 +412,7 @@ public class GameControllerScript : MonoBehaviour {
 				Time.timeScale=1;
 				Application.LoadLevel(Application.loadedLevel);
 			}
-			if(GUI.Button(new Rect((SW-SW*(0.15f))/1.9f,(SH-SH*(0.15f))/1.8f,SH*(0.15f),SH*(0.15f)),string.Empty,sj.customStyles[0])){
+			if(GUI.Button(new Rect((SW-SW*(0.15f))/1.9f,(SH-SH*(0.15f))/1.8f,SH*(0.15f),SH*(0.15f)),string.Empty,guiSkin.customStyles[0])){
 				if (MenuScript.GameSound) audio.PlayOneShot (buttonClick, 1f);
 				isPause=false;
 				StartCoroutine (Load ());
@@ -438,46 +436,46 @@ public class GameControllerScript : MonoBehaviour {
 		GUI.DrawTexture(new Rect(Screen.width*0.2f,Screen.height*0.2f,Screen.width*0.6f,Screen.height*0.55f),popupTex);
 		// Labels here use customStyles 3 to 7 and the menu button uses 9, so the assigned skin
 		// needs at least 10 custom styles.
-		GUI.Label(new Rect(titleX,titleY,titleWidth,titleHeight),"Game Status",sj.customStyles[3]);
-		GUI.Label(new Rect(titleX,titleY+(titleHeight/1.2f),titleWidth,titleHeight),"Mission Completed ",sj.customStyles[4]);
+		GUI.Label(new Rect(titleX,titleY,titleWidth,titleHeight),"Game Status",guiSkin.customStyles[3]);
+		GUI.Label(new Rect(titleX,titleY+(titleHeight/1.2f),titleWidth,titleHeight),"Mission Completed ",guiSkin.customStyles[4]);
 					
-		GUI.Label(new Rect(detailX,detailY,detailWidth,detailHeight),"Enemy Tanks",sj.customStyles[5]);
-		GUI.Label(new Rect(detailX+detailWidth,detailY,detailWidth,detailHeight),tankDestroyedCount.ToString(),sj.customStyles[6]);
+		GUI.Label(new Rect(detailX,detailY,detailWidth,detailHeight),"Enemy Tanks",guiSkin.customStyles[5]);
+		GUI.Label(new Rect(detailX+detailWidth,detailY,detailWidth,detailHeight),tankDestroyedCount.ToString(),guiSkin.customStyles[6]);
 						
-		GUI.Label(new Rect(detailX,detailY+detailHeight,detailWidth,detailHeight),"Machine Guns",sj.customStyles[5]);
-		GUI.Label(new Rect(detailX+detailWidth,detailY+detailHeight,detailWidth,detailHeight),machineGunDestroyedCount.ToString(),sj.customStyles[6]);
+		GUI.Label(new Rect(detailX,detailY+detailHeight,detailWidth,detailHeight),"Machine Guns",guiSkin.customStyles[5]);
+		GUI.Label(new Rect(detailX+detailWidth,detailY+detailHeight,detailWidth,detailHeight),machineGunDestroyedCount.ToString(),guiSkin.customStyles[6]);
 						
-		GUI.Label(new Rect(detailX,detailY+(detailHeight*2),detailWidth,detailHeight),"RocketLanucher",sj.customStyles[5]);
+		GUI.Label(new Rect(detailX,detailY+(detailHeight*2),detailWidth,detailHeight),"RocketLanucher",guiSkin.customStyles[5]);
 		
 		if(isRocketLanucherDestroyed)
-		GUI.Label(new Rect(detailX+detailWidth,detailY+(detailHeight*2),detailWidth,detailHeight),"1",sj.customStyles[6]);
+		GUI.Label(new Rect(detailX+detailWidth,detailY+(detailHeight*2),detailWidth,detailHeight),"1",guiSkin.customStyles[6]);
 		else	
-		GUI.Label(new Rect(detailX+detailWidth,detailY+(detailHeight*2),detailWidth,detailHeight),"0",sj.customStyles[6]);
+		GUI.Label(new Rect(detailX+detailWidth,detailY+(detailHeight*2),detailWidth,detailHeight),"0",guiSkin.customStyles[6]);
 						
-		GUI.Label(new Rect(detailX,detailY+(detailHeight*3),detailWidth,detailHeight),"Cannon Guns",sj.customStyles[5]);
-		GUI.Label(new Rect(detailX+detailWidth,detailY+(detailHeight*3),detailWidth,detailHeight),cannonGunDestroyedCount.ToString(),sj.customStyles[6]);
+		GUI.Label(new Rect(detailX,detailY+(detailHeight*3),detailWidth,detailHeight),"Cannon Guns",guiSkin.customStyles[5]);
+		GUI.Label(new Rect(detailX+detailWidth,detailY+(detailHeight*3),detailWidth,detailHeight),cannonGunDestroyedCount.ToString(),guiSkin.customStyles[6]);
 						
-		GUI.Label(new Rect(detailX,detailY+(detailHeight*4),detailWidth,detailHeight),"Oil Container",sj.customStyles[5]);
-		GUI.Label(new Rect(detailX+detailWidth,detailY+(detailHeight*4),detailWidth,detailHeight),oilTankerDestroyedCount.ToString(),sj.customStyles[6]);
+		GUI.Label(new Rect(detailX,detailY+(detailHeight*4),detailWidth,detailHeight),"Oil Container",guiSkin.customStyles[5]);
+		GUI.Label(new Rect(detailX+detailWidth,detailY+(detailHeight*4),detailWidth,detailHeight),oilTankerDestroyedCount.ToString(),guiSkin.customStyles[6]);
 		
-		GUI.Label(new Rect(earnedX-earnedWidth/8,earnedY-earnedHeight/2.5f,earnedWidth,earnedHeight),"XP Earned:",sj.customStyles[3]);
-		GUI.Label(new Rect(detailX+detailWidth,detailY+detailHeight*2.6f,detailWidth/1.2f,detailHeight),xpEarn.ToString(),sj.customStyles[7]);
+		GUI.Label(new Rect(earnedX-earnedWidth/8,earnedY-earnedHeight/2.5f,earnedWidth,earnedHeight),"XP Earned:",guiSkin.customStyles[3]);
+		GUI.Label(new Rect(detailX+detailWidth,detailY+detailHeight*2.6f,detailWidth/1.2f,detailHeight),xpEarn.ToString(),guiSkin.customStyles[7]);
 		
-		if(GUI.Button(new Rect(Screen.width*0.28f,Screen.height*0.75f,Screen.width*0.2f,Screen.height*0.2f),meneTex,sj.customStyles[9])){
+		if(GUI.Button(new Rect(Screen.width*0.28f,Screen.height*0.75f,Screen.width*0.2f,Screen.height*0.2f),meneTex,guiSkin.customStyles[9])){
 				Application.LoadLevel(0);
 		}
 		
 		}else if(tankDestroyedCount==40){
 			print ("Level Complete");
 			isPause=false;
-			if(GUI.Button(new Rect(restartX1,restartY1,restartWidth1,restartHeight1),string.Empty,sj.customStyles[0])){
+			if(GUI.Button(new Rect(restartX1,restartY1,restartWidth1,restartHeight1),string.Empty,guiSkin.customStyles[0])){
 				if (MenuScript.GameSound) audio.PlayOneShot (buttonClick, 1f);
 				isPause=false;
 				GunScript.isDroneActive=false;
 				StartCoroutine (Load ());
 				Application.LoadLevel(Application.loadedLevel);
 			}
-			if(GUI.Button(new Rect(MMX1,MMY1,MMWidth1,MMHeight1),string.Empty,sj.customStyles[0])){
+			if(GUI.Button(new Rect(MMX1,MMY1,MMWidth1,MMHeight1),string.Empty,guiSkin.customStyles[0])){
 				if (MenuScript.GameSound) audio.PlayOneShot (buttonClick, 1f);
 				isPause=false;
 				StartCoroutine (Load ());
@@ -496,7 +494,7 @@ public class GameControllerScript : MonoBehaviour {
 			GUI.DrawTexture(new Rect((SW-SW*0.15f)/1.5f,(SH-SH*0.15f)/1.8f,SH*0.15f,SH*0.15f),restartBG);
 			
 			
-			if(GUI.Button(new Rect((SW-SW*0.15f)/1.5f,(SH-SH*0.15f)/1.8f,SH*0.15f,SH*0.15f),string.Empty,sj.customStyles[0])){
+			if(GUI.Button(new Rect((SW-SW*0.15f)/1.5f,(SH-SH*0.15f)/1.8f,SH*0.15f,SH*0.15f),string.Empty,guiSkin.customStyles[0])){
 				if (MenuScript.GameSound) audio.PlayOneShot (buttonClick, 1f);
 				isPause=false;
 				GunScript.isDroneActive=false;
@@ -504,7 +502,7 @@ public class GameControllerScript : MonoBehaviour {
 				Application.LoadLevel(Application.loadedLevel);
 			}
 			
-			if(GUI.Button(new Rect((SW-SW*0.15f)/2.5f,(SH-SH*0.15f)/1.8f,SH*0.15f,SH*0.15f),string.Empty,sj.customStyles[0])){
+			if(GUI.Button(new Rect((SW-SW*0.15f)/2.5f,(SH-SH*0.15f)/1.8f,SH*0.15f,SH*0.15f),string.Empty,guiSkin.customStyles[0])){
 				if (MenuScript.GameSound) audio.PlayOneShot (buttonClick, 1f);
 				MenuScript.showlevelscreen=true;
 				PlayerPrefs.SetString("sharebutton","False");
@@ -519,7 +517,7 @@ public class GameControllerScript : MonoBehaviour {
 		// and restoring time.
 		if(showhelp){
 			if (Application.loadedLevel == 1){
-				if(GUI.Button(new Rect (0,0,Screen.width,Screen.height),string.Empty, sj.customStyles[5]))
+				if(GUI.Button(new Rect (0,0,Screen.width,Screen.height),string.Empty, guiSkin.customStyles[5]))
 				{
 				showhelp=false;
 				isPause=false;

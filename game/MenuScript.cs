@@ -61,7 +61,7 @@ public class MenuScript : MonoBehaviour
         PlayerPrefs.SetInt("showadds", 1);
         // When menubacknosharebutton is set, the stored sharebutton value is left as it is.
         if (!GameControllerScript.menubacknosharebutton)
-            PlayerPrefs.SetString("sharebutton", "True"); ;
+            PlayerPrefs.SetString("sharebutton", "True");
         AudioListener.volume = 1;
         if (isMenuAds)
         {

@@ -34,7 +34,6 @@ public class TextureOnObjects : MonoBehaviour
         }
         else
         {
-            Rect rect2 = new Rect(vector2.x - this.tex.width / 2, vector2.y - this.tex.height / 2, this.tex.width, this.tex.height);
             GUI.DrawTexture(position, this.tex);
         }
      }

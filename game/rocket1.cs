@@ -8,8 +8,7 @@ public class rocket1 : MonoBehaviour {
 		// Use this for initialization
 		void Start ()
 		{
-				Object rocket1;
-				rocket1 = Instantiate (rocket, transform.position, transform.rotation);
+				Instantiate (rocket, transform.position, transform.rotation);
 		}
 	
 		// Update is called once per frame
