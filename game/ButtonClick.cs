@@ -18,7 +18,7 @@ public class ButtonClick : MonoBehaviour {
 	/// Set in Start from the loaded scene index; 1 and 2 pick which unlock key the completion
 	/// buttons save, any other scene saves none.
 	/// </summary>
-	public static int abc;
+	public static int mission;
 	// Use this for initialization
 	void Start ()
 	{
@@ -26,14 +26,14 @@ public class ButtonClick : MonoBehaviour {
 		// would open paused.
 		PaussedPress=false;
 		LoadingScreen.SetActive(false);
-		abc=0;
+		mission=0;
 		if(Application.loadedLevel == 1)
 		{
-			abc=1;
+			mission=1;
 		}
 		if( Application.loadedLevel == 2)
 		{
-			abc=2;
+			mission=2;
 		}
 	}
 	
@@ -88,12 +88,12 @@ public class ButtonClick : MonoBehaviour {
 		Time.timeScale=1f;
 		LoadingScreen.SetActive(true);
 		StartCoroutine(Load());
-		if(abc == 1)
+		if(mission == 1)
 		{
 			// Clearing mission 1 writes the flag the menu reads to unlock the mission 2 button.
 			PlayerPrefs.SetInt("OneCleared",1);
 		}
-		if(abc == 2)
+		if(mission == 2)
 		{
 			// Clearing mission 2 unlocks the mission 3 button.
 			PlayerPrefs.SetInt("TwoCleared",1);
@@ -113,11 +113,11 @@ public class ButtonClick : MonoBehaviour {
 		Time.timeScale=1f;
 		LoadingScreen.SetActive(true);
 		StartCoroutine(LoadRestart());
-		if(abc == 1)
+		if(mission == 1)
 		{
 			PlayerPrefs.SetInt("OneCleared",1);
 		}
-		if(abc == 2)
+		if(mission == 2)
 		{
 			PlayerPrefs.SetInt("TwoCleared",1);
 		}
@@ -130,11 +130,11 @@ public class ButtonClick : MonoBehaviour {
 		Time.timeScale=1f;
 		LoadingScreen.SetActive(true);
 		StartCoroutine(LoadNext());
-		if(abc == 1)
+		if(mission == 1)
 		{
 			PlayerPrefs.SetInt("OneCleared",1);
 		}
-		if(abc == 2)
+		if(mission == 2)
 		{
 			PlayerPrefs.SetInt("TwoCleared",1);
 		}

@@ -188,10 +188,10 @@ public class ButtonNavigation : MonoBehaviour {
 		
 		
 		// Ads are hidden before the loading screen appears so they do not cover it.
-		AdsManager lol = AdsManager.SharedObject ();
+		AdsManager ads = AdsManager.SharedObject ();
 		
-		lol.HideStartAppInterstitial ();
-		lol.HideBanner ();
+		ads.HideStartAppInterstitial ();
+		ads.HideBanner ();
 		
 		
 		// Menu objects are switched off first so only the loading texture and bar remain visible
@@ -259,10 +259,10 @@ public class ButtonNavigation : MonoBehaviour {
 	public void level_2()
 	{
 		
-		AdsManager lol = AdsManager.SharedObject ();
+		AdsManager ads = AdsManager.SharedObject ();
 		
-		lol.HideStartAppInterstitial ();
-		lol.HideBanner ();
+		ads.HideStartAppInterstitial ();
+		ads.HideBanner ();
 		
 		
 		for(int i=0; i<DisableObjects.Length;i++)
@@ -282,10 +282,10 @@ public class ButtonNavigation : MonoBehaviour {
 	{
 		
 	
-		AdsManager lol = AdsManager.SharedObject ();
+		AdsManager ads = AdsManager.SharedObject ();
 		
-		lol.HideStartAppInterstitial ();
-		lol.HideBanner ();
+		ads.HideStartAppInterstitial ();
+		ads.HideBanner ();
 		
 		
 		for(int i=0; i<DisableObjects.Length;i++)

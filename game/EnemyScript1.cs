@@ -20,7 +20,7 @@ public class EnemyScript1 : MonoBehaviour {
 	public static int counter;
 	
 	[System.NonSerialized]
-	public static int Screcounter;
+	public static int scoreCounter;
 	
 
 	public Transform smallExplosion;
@@ -43,7 +43,7 @@ public class EnemyScript1 : MonoBehaviour {
 	/// </summary>
 	static EnemyScript1() {
 		counter = 0;
-		Screcounter = 0;
+		scoreCounter = 0;
 		}
 
 	public EnemyScript1() {
@@ -165,8 +165,8 @@ public class EnemyScript1 : MonoBehaviour {
 	public void ScoreCounter()
 	{
 		
-		Screcounter = Screcounter + 20;
-		PlayerPrefs.SetInt ("ScoreCounterPref", Screcounter);
+		scoreCounter = scoreCounter + 20;
+		PlayerPrefs.SetInt ("ScoreCounterPref", scoreCounter);
 
 	}
 	public void EnemyCounter()

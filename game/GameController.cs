@@ -32,7 +32,7 @@ public class GameController : MonoBehaviour {
 	public AudioClip ExplosionSound;
 	public Transform dieEffectsPrefab;
 	public Transform fireEffect;
-	int z;
+	int exploded;
 
 	/// <summary>
 	/// Ensures only one interstitial is shown per pause, win or lose period; it resets when play
@@ -43,7 +43,7 @@ public class GameController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Statics carry over between scenes, so every flag is reset here before a mission begins.
-		z=0;
+		exploded=0;
 		adsInter=false;
         ButtonClick.PaussedPress = false;
 		GameComplete = false;
@@ -150,13 +150,13 @@ public class GameController : MonoBehaviour {
 		}
 		
 		// This fires every frame the condition holds, so a new Failed coroutine starts every
-		// frame; z only keeps the explosion to a single play.
+		// frame; exploded only keeps the explosion to a single play.
 		if (GameControllerScript.maxHealth <= 0 || PlayerPrefs.GetInt ("BulletCounter") < 1) {
 			if(GameControllerScript.maxHealth <=0)
 			{
-				if(z==0)
+				if(exploded==0)
 				{
-					z=1;
+					exploded=1;
                     if (PlayerPrefs.GetInt("Sound") == 0)
                     {
                         // Sound key 0 means sound on.
@@ -182,20 +182,20 @@ public class GameController : MonoBehaviour {
 		}
 		
         // An exact match, so the win triggers only while the count equals the target; each frame
-        // it holds starts a further Foo.
+        // it holds starts a further Completed coroutine.
         if (Application.loadedLevel == 1 && PlayerPrefs.GetInt("EnemyDestroyCounter") == 11)
         {
-            StartCoroutine(Foo());
+            StartCoroutine(Completed());
         }
 
         if (Application.loadedLevel == 2 && PlayerPrefs.GetInt("EnemyDestroyCounter") == 13)
         {
-            StartCoroutine(Foo());
+            StartCoroutine(Completed());
         }
 
         if (Application.loadedLevel == 3 && PlayerPrefs.GetInt("EnemyDestroyCounter") == 15)
         {
-            StartCoroutine(Foo());
+            StartCoroutine(Completed());
         }
 	}
 	
@@ -231,7 +231,7 @@ public class GameController : MonoBehaviour {
 		GameOver = true;
 	}
 	
-	IEnumerator Foo ()
+	IEnumerator Completed ()
 	{
 		pauseBool = true;
         // The ammo counter is refilled to 24 on a win so the out-of-ammo check does not fire
@@ -247,11 +247,11 @@ public class GameController : MonoBehaviour {
 		CompleteDialog.SetActive(true);
 		
 		yield return new WaitForSeconds(1f);
-		doSothing();
+		doGameComplete();
 		
 	}
 	
-	void doSothing()
+	void doGameComplete()
 	{
 		GameComplete=true;
 	}

@@ -15,7 +15,7 @@ public class PrefDel : MonoBehaviour {
 		PlayerPrefs.SetInt("XPPoint", 0);
 		
 		EnemyScript1.counter = 0;
-		EnemyScript1.Screcounter = 0;
+		EnemyScript1.scoreCounter = 0;
 	}
 	
 

@@ -19,17 +19,17 @@ public class TextureOnObjects : MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        Vector3 vector2 = default(Vector3);
+        Vector3 screenPoint = default(Vector3);
         Rect position = default(Rect);
         if (transform.GetChild(0).gameObject.name == "gb1" && turretraycast.autotex == 1)
         {
             print("in here");
             GUI.color = new Color(this.ColorMult.r, this.ColorMult.g, this.ColorMult.b, 0.5f);
-            vector2 =  Camera.main.WorldToScreenPoint(this.target.position);
+            screenPoint =  Camera.main.WorldToScreenPoint(this.target.position);
             // Screen points count y from the bottom, GUI from the top. Example: height 1080 and y
             // 200 give 880.
-            vector2.y = Screen.height - vector2.y;
-            position = new Rect(vector2.x - (this.tex.width / 2), vector2.y - (this.tex.height / 2), this.tex.width, this.tex.height);
+            screenPoint.y = Screen.height - screenPoint.y;
+            position = new Rect(screenPoint.x - (this.tex.width / 2), screenPoint.y - (this.tex.height / 2), this.tex.width, this.tex.height);
             GUI.DrawTexture(position, tex);
         }
         else

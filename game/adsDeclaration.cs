@@ -7,25 +7,25 @@ public class adsDeclaration : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		AdsManager lol = AdsManager.SharedObject ();
+		AdsManager ads = AdsManager.SharedObject ();
 		
-		lol.admobBannerID = "YOUR_ADMOB_BANNER_ID";
-		lol.showBannerAtTop = false;
-		lol.admobIntertitialID = "YOUR_ADMOB_INTERSTITIAL_ID";
+		ads.admobBannerID = "YOUR_ADMOB_BANNER_ID";
+		ads.showBannerAtTop = false;
+		ads.admobIntertitialID = "YOUR_ADMOB_INTERSTITIAL_ID";
 		// Empty IDs leave those ad networks unconfigured.
-		lol.ChartboostAppID = "";
-		lol.StartAppID = "YOUR_STARTAPP_APP_ID";
-		lol.StartAppDeveloperID = "YOUR_STARTAPP_DEVELOPER_ID";
-		lol.ChartboostAppSignature = "";
-		lol.HeyzapPublisherID = "";
-		lol.AdBuddizPublisherKey = "";
+		ads.ChartboostAppID = "";
+		ads.StartAppID = "YOUR_STARTAPP_APP_ID";
+		ads.StartAppDeveloperID = "YOUR_STARTAPP_DEVELOPER_ID";
+		ads.ChartboostAppSignature = "";
+		ads.HeyzapPublisherID = "";
+		ads.AdBuddizPublisherKey = "";
 		
 		
-		lol.Initialize ();
+		ads.Initialize ();
 		
-		lol.ShowBanner ();
-		lol.ShowStartAppInterstitial ();
-		lol.HideAdmobInterstitial ();
+		ads.ShowBanner ();
+		ads.ShowStartAppInterstitial ();
+		ads.HideAdmobInterstitial ();
 	}
 	
 	// Update is called once per frame

@@ -155,11 +155,11 @@ public class GameplayTests {
 		PlayerPrefs.SetInt ("ScoreCounterPref", 140);
 		PlayerPrefs.SetInt ("XPPoint", 4);
 		EnemyScript1.counter = 7;
-		EnemyScript1.Screcounter = 140;
+		EnemyScript1.scoreCounter = 140;
 		Call ("ButtonClick.Restart");
 		Wait (0.1f);
 		Assert.Equal (0, Pref ("EnemyDestroyCounter") + Pref ("ScoreCounterPref") + Pref ("XPPoint"));
-		Assert.Equal (0, EnemyScript1.counter + EnemyScript1.Screcounter);
+		Assert.Equal (0, EnemyScript1.counter + EnemyScript1.scoreCounter);
 	}
 
 	[Fact]
