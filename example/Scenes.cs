@@ -1,5 +1,5 @@
 // The host's scenes, built in code from the project's real classes (there are no scene files): the
-// objects and fields that the jobs join are set by name, and every other field that a script leaves
+// objects and fields that the scripts join are set by name, and every other field that a script leaves
 // unset gets a placeholder named after it.
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-// The canvas front end's menu (001, scene 0): jobs 1 to 9.
+// The canvas front end's menu (001, scene 0).
 public class CanvasMenuTests {
 	[Fact]
 	public void BackKeyWalksThePanelsOnceHelpIsGone () {

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-// The canvas front end's missions (001, scenes 1 to 3): jobs 10 to 15.
+// The canvas front end's missions (001, scenes 1 to 3).
 public class CanvasMissionTests {
 	static string Text (string name) => Obj (name).GetComponent<Text> ().text;
 

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// The gameplay that both front ends share: jobs 16 to 24.
+// The gameplay that both front ends share.
 public class GameplayTests {
 	static int Distance (string a, string b) => (int)Vector3.Distance (Obj (a).transform.position, Obj (b).transform.position);
 

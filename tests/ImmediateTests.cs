@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// The immediate-mode front end (002) and the scripts that start alone: jobs 25 to 34.
+// The immediate-mode front end (002) and the scripts that start alone.
 public class ImmediateTests {
 	static GameControllerScript Controller => Get<GameControllerScript> ();
 
