@@ -3,9 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class MuteEnemyTanksAudio : MonoBehaviour {
 
-	public MuteEnemyTanksAudio() {
-	}
-
 	public void Start () {
 		// Volume is 0.08 when sound is on and the menu is not quitting, otherwise 0. One branch
 		// always applies.

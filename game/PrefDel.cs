@@ -3,9 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class PrefDel : MonoBehaviour {
 	
-	public PrefDel() {
-	}
-
 	public void Start () {
 		// Resets the saved kill and score counts together with the static counters, so the next
 		// session starts from zero.

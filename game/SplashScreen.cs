@@ -7,10 +7,6 @@ public class SplashScreen : MonoBehaviour
 {
    
     public Texture splashTexture;
-
-    public SplashScreen()
-    {
-    }
     
     // Use this for initialization
     public virtual void Start()
@@ -21,8 +17,8 @@ public class SplashScreen : MonoBehaviour
     public virtual void OnGUI()
     {
         GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), splashTexture);
-        // 0.5f * 10f is 5 seconds, after which build index 1 loads.
-        Invoke("LoadMenueScene", 0.5f * 10f);
+        // After 5 seconds build index 1 loads.
+        Invoke("LoadMenueScene", 5f);
     }
     public virtual void LoadMenueScene()
     {
