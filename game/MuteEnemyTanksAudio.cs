@@ -21,7 +21,6 @@ public class MuteEnemyTanksAudio : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () {
 
-
 		// Repeated every frame so menu changes take effect at once.
 		if (MenuScript.isQuit == false && MenuScript.GameSound) 
 		{
